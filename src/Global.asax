@@ -1,0 +1,1 @@
+<%@ Application Inherits="JALTEDOR_SMS.global_asax" Language="C#" %>
