@@ -216,7 +216,7 @@ namespace ASP
                         // later written through Html.Raw; only the literal "<br/>" separators stay
                         // as markup, so a number containing angle brackets shows as text instead
                         // of becoming tags.
-                        grNO = grNO + HttpUtility.HtmlEncode(students[i].ToString()) + "<br/>";
+                        grNO = grNO + HttpUtility.HtmlEncode(students[i]) + "<br/>";
                     }
                 }
 
